@@ -240,6 +240,7 @@ internal class mdate
 		hdtemp  =tR2[1];
 
 		int hyear = thirties*30 + years;
+		isleap = Array.IndexOf(leaps, hyear%30) >= 0;
 		
 		int[] tR3= numMonths(hdtemp, isleap);
 		hdtemp = tR3[1];

@@ -56,5 +56,17 @@ namespace HijriConvertor.Tests
                 Assert.Equal("18 Shere Ramazan 990", Convert(form, "15", "10", "1582", true));
             }
         }
+
+        [Fact]
+        public void YearEndsFollowLeapYears()
+        {
+            using (var form = new HijriConvertor())
+            {
+                form.Show();
+                Assert.Equal("30 Zilhijjah al-Haraam 1445", Convert(form, "6", "7", "2024", false));
+                Assert.Equal("29 Zilhijjah al-Haraam 1446", Convert(form, "25", "6", "2025", false));
+                Assert.Equal("1 Moharaam al-Haraam 1447", Convert(form, "26", "6", "2025", false));
+            }
+        }
     }
 }
