@@ -74,8 +74,8 @@ internal class mdate
 	/// </summary>
 	public  int DPUTY(int month, int date, int year)
 	{
-		int Month= now.Month;
-		int Day=now.Day;
+		int Month= month;
+		int Day=date;
 
 		int dpm;
 
@@ -84,7 +84,7 @@ internal class mdate
 
 		if(Month>0)  dpm+=31;
 
-		if( (Month>1) && (Month%4==0) )
+		if( (Month>1) && leapYear(year) )
 			dpm+=29;
 		else
 			if(Month>1)
@@ -140,7 +140,7 @@ internal class mdate
 		
 		monthJD(month);
 		
-		jd += yearLookup[year%30-1];
+		jd += (year%30 > 0 ? yearLookup[year%30-1] : 0);
 		
 		jd += (year/30)*numDaysInThirtyYears;
 		jd += jdbenchmark;

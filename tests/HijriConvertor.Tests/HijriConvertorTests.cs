@@ -68,5 +68,14 @@ namespace HijriConvertor.Tests
                 Assert.Equal("1 Moharaam al-Haraam 1447", Convert(form, "26", "6", "2025", false));
             }
         }
+
+        [Fact]
+        public void CalendarLaysOutAMonthOfAYearEndingACycle()
+        {
+            // 1 January 2019 is 24 Rabi al-Akhar 1440, and 1440 closes a 30-year cycle.
+            string[,] cal = new mdate(1, 1, 2019).getHijriCalendar();
+            Assert.Equal("1", cal[1, 1]);
+            Assert.Equal("29", cal[5, 1]);
+        }
     }
 }
