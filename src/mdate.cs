@@ -138,8 +138,6 @@ internal class mdate
 		
 		jd += monthJD(month);  
 		
-		monthJD(month);
-		
 		jd += (year%30 > 0 ? yearLookup[year%30-1] : 0);
 		
 		jd += (year/30)*numDaysInThirtyYears;
