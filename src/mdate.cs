@@ -355,9 +355,8 @@ internal class mdate
 	public  string getHijriGregDate()
 	{
 		string ourPartDate = "";
-		DateTime m = now;
-		int hr = m.Hour;
-		int mn = m.Minute;
+		int hr = now.Hour;
+		int mn = now.Minute;
 		int jd = cal_to_jd("CE", y, this.m, d, hr, mn, 0);
 		int[] hd = JDToIslamic(jd);
 		try
@@ -384,10 +383,10 @@ internal class mdate
 	/// 7 reaches row 6, which the 7×8 array holds.
 	/// </summary>
 	public string[,] getHijriCalendar ()
-	{			DateTime m = now;
+	{
 		string s = "";
-		int hr = m.Hour;
-		int mn = m.Minute;
+		int hr = now.Hour;
+		int mn = now.Minute;
 
 		Console.WriteLine ("In HijriCal");
 		int jd = cal_to_jd("CE", y, this.m, d, hr, mn, 0);
