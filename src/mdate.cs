@@ -424,32 +424,18 @@ internal class mdate
 				wd++;
 			}
 
-			if (i == hd[1])
-			{
-				s += " ";
-				strmatrix [j,wd] = " "; 
-			}
-			else
-			{
-				s += " ";
-				strmatrix [j,wd] = " "; 
-			}
+			s += " ";
+			strmatrix [j,wd] = " "; 
 
 			if (i < 10)
 			{
 				s = s + "0" + i;
-				if (this.hd == i)
-					strmatrix [j,wd] = "" + i;
-				else
-					strmatrix [j,wd] = "" + i;
+				strmatrix [j,wd] = "" + i;
 			}
 			else
 			{
 				s = s + i;
-				if (this.hd == i)
-					strmatrix [j,wd] = "" + i;
-				else
-					strmatrix [j,wd] = "" + i;
+				strmatrix [j,wd] = "" + i;
 			}
 
 			  
@@ -462,8 +448,6 @@ internal class mdate
 				j++;
 				wd = 1;
 			}
-			else
-				s+= (s == null ? "" : "");
 		
 		
 		
