@@ -321,8 +321,8 @@ internal class mdate
 			// 588829. For 2000, alpha = 20 and gamma = 2 - 20 + 5 = -13.
 			if((d+31*(m+12*y))>=gregoriancal)
 			{
-				alpha = (int)(jul/100);
-				gamma=(int)(2-alpha+(alpha/4));
+				alpha = jul/100;
+				gamma=2-alpha+(alpha/4);
 				intermed+=gamma;	
 			}
 
