@@ -74,33 +74,30 @@ internal class mdate
 	/// </summary>
 	public  int DPUTY(int month, int date, int year)
 	{
-		int Month= month;
-		int Day=date;
-
 		int dpm;
 
 
 		dpm = 0;
 
-		if(Month>0)  dpm+=31;
+		if(month>0)  dpm+=31;
 
-		if( (Month>1) && leapYear(year) )
+		if( (month>1) && leapYear(year) )
 			dpm+=29;
 		else
-			if(Month>1)
+			if(month>1)
 			dpm+=28;
 
-		if(Month>2)  dpm+=31;
-		if(Month>3)  dpm+=30;
-		if(Month>4)  dpm+=31;
-		if(Month>5)  dpm+=30;
-		if(Month>6)  dpm+=31;
-		if(Month>7)  dpm+=31;
-		if(Month>8)  dpm+=30;
-		if(Month>9)  dpm+=31;
-		if(Month>10)  dpm+=30;
+		if(month>2)  dpm+=31;
+		if(month>3)  dpm+=30;
+		if(month>4)  dpm+=31;
+		if(month>5)  dpm+=30;
+		if(month>6)  dpm+=31;
+		if(month>7)  dpm+=31;
+		if(month>8)  dpm+=30;
+		if(month>9)  dpm+=31;
+		if(month>10)  dpm+=30;
 		
-		dpm += Day;
+		dpm += date;
 
 		return 365*year+GregLY(year)+dpm;
 	}
