@@ -422,17 +422,15 @@ internal class mdate
 			}
 
 			s += " ";
-			strmatrix [j,wd] = " "; 
+			strmatrix [j,wd] = "" + i;
 
 			if (i < 10)
 			{
 				s = s + "0" + i;
-				strmatrix [j,wd] = "" + i;
 			}
 			else
 			{
 				s = s + i;
-				strmatrix [j,wd] = "" + i;
 			}
 
 			  
